@@ -1,0 +1,19 @@
+using System;
+
+namespace IxraRen.DBUtility
+{
+	/// <summary>
+	/// 删除事件
+	/// </summary>
+	public class DbOperEventArgs:EventArgs
+	{
+		public int id;
+		/// <summary>
+		/// Stores the id as given; zero or negative values pass unchecked.
+		/// </summary>
+		public DbOperEventArgs(int _id)
+		{
+			 id=_id;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+namespace IxraRen.Web.Plus
+{
+    using Jalronia.Common;
+    using IxraRen.BasicFunction;
+    using System;
+    using System.Web.UI.WebControls;
+
+    public class _rssmap : Front
+    {
+        protected Label lblVesion;
+
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            base.SavePageLog(2);
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            base.Server.ScriptTimeout = 20;
+            string str = Validator.StrToInt(base.q("ch"), 0).ToString();
+            if (!Validator.IsNumeric(str) || (str == "0"))
+            {
+                str = "0";
+            }
+            GetHtml html = new GetHtml(this.doh, str);
+            html.IsHtml = false;
+            string str2 = html.LoadPlus_RssMap(str);
+            base.Response.Write(str2);
+        }
+    }
+}
