@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Jumbot.Common;
-using Jumbot.DataOper;
+using Jalronia.Common;
+using IxraRen.DBUtility;
 
 namespace IxraRen.DataObject
 {

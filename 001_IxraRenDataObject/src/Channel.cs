@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using Jumbot.DataOper;
-using Jumbot.Common;
+using IxraRen.DBUtility;
+using Jalronia.Common;
 
 namespace IxraRen.DataObject
 {
@@ -46,7 +46,7 @@ namespace IxraRen.DataObject
 		public void GetAll(string _id,DbOperHandler doh)
 		{
 			doh.Reset();
-			doh.SqlCmd="SELECT * FROM [Rennovex_Channel] WHERE id="+SafeId(_id);
+			doh.SqlCmd="SELECT * FROM [Jbsite_Channel] WHERE id="+SafeId(_id);
 			DataTable dt=doh.GetDataTable();
 			if(dt.Rows.Count>0)
 			{

@@ -1,6 +1,6 @@
 using System.Data;
-using Jumbot.DataOper;
-using Jumbot.Common;
+using IxraRen.DBUtility;
+using Jalronia.Common;
 
 namespace IxraRen.DataObject
 {

@@ -1,6 +1,6 @@
 using System.Data;
 using Jalronia.Common;
-using Jalronia.DataOper;
+using IxraRen.DBUtility;
 
 namespace IxraRen.DataObject
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Jalronia.Common;
-using Jalronia.DataOper;
+using IxraRen.DBUtility;
 
 namespace IxraRen.DataObject
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using Jumbot.DataOper;
-using Jumbot.Common;
+using IxraRen.DBUtility;
+using Jalronia.Common;
 
 namespace IxraRen.DataObject
 {

@@ -1,5 +1,5 @@
 using System.Data;
-using Jalronia.DataOper;
+using IxraRen.DBUtility;
 using Jalronia.Common;
 
 namespace IxraRen.DataObject

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Jalronia.DataOper;
+using IxraRen.DBUtility;
 using Jalronia.Common;
 
 namespace IxraRen.DataObject
