@@ -22,7 +22,7 @@ namespace IxraRen.Web.Plus
             {
                 str = "1";
             }
-            string str2 = Convert.ToInt32(base.q("ChannelId")).ToString();
+            string str2 = Validator.StrToInt(base.q("ChannelId"), 0).ToString();
             if (!Validator.IsNumeric(str2) || (str2 == "0"))
             {
                 this.FinalMessage("请不要修改地址栏参数!", site.Dir, 0);

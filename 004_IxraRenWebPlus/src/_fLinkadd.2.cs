@@ -4,7 +4,7 @@ namespace IxraRen.Web.Plus
     using IxraRen.BasicFunction;
     using System;
 
-    public class _fLinkadd : Front
+    public partial class _flinkadd : Front
     {
         protected void Page_Unload(object sender, EventArgs e)
         {

@@ -2,7 +2,7 @@ namespace IxraRen.Web.Plus
 {
     using System.Web.UI.WebControls;
 
-    public class _flinkadd
+    public partial class _flinkadd
     {
         protected Label lblVesion;
     }
