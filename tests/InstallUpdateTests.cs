@@ -44,7 +44,7 @@ namespace IxraRen.Tests
             Assert.Contains("ACCESS数据库配置完成", answer);
             Assert.Contains("<add key=\"dbType\" value=\"0\" />", site.WebConfig);
             Assert.Contains("<add key=\"dbPath\" value=\"~/App_Data/site.mdb\" />", site.WebConfig);
-            site.WaitFor("install/index.aspx");
+            site.AfterRestart();
         }
 
         [Fact]

@@ -42,20 +42,32 @@ namespace IxraRen.Tests
             return new DbOperHandler(StandInFactory.Instance, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(RunDir, "db", database + ".db"));
         }
 
-        /// <summary>Waits until the page answers 200 (the application restarts after web.config changes).</summary>
+        /// <summary>Gives the application time to restart after web.config changed, then waits until it answers.</summary>
+        public void AfterRestart()
+        {
+            Thread.Sleep(1500);
+            WaitFor("install/index.aspx");
+        }
+
+        /// <summary>Waits until the page answers 200.</summary>
         public void WaitFor(string path)
         {
+            string last = "";
             for (int i = 0; i < 240; i++)
             {
                 try
                 {
                     using (HttpClient c = new HttpClient())
-                        if (c.GetAsync(Url + path).Result.StatusCode == HttpStatusCode.OK) return;
+                    {
+                        HttpResponseMessage r = c.GetAsync(Url + path).Result;
+                        if (r.StatusCode == HttpStatusCode.OK) return;
+                        last = r.Content.ReadAsStringAsync().Result;
+                    }
                 }
                 catch (AggregateException) { }
                 Thread.Sleep(250);
             }
-            throw new TimeoutException(Url + path);
+            throw new TimeoutException(Url + path + "\n" + last);
         }
 
         /// <summary>Installs on SQL Server through the install page; returns the answer.</summary>
@@ -65,7 +77,7 @@ namespace IxraRen.Tests
             b.Get("install/index.aspx");
             string answer = b.PostBack("ddldbType", "1", "txtServerName", "(local)", "txtDatabaseName", database,
                 "txtUserName", "sa", "txtUserPass", "pw", "ddlTable", "Table", "btnSave", "开始安装").Body;
-            WaitFor("install/index.aspx");
+            AfterRestart();
             return answer;
         }
 
