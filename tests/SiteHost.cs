@@ -85,6 +85,7 @@ namespace IxraRen.Tests
         {
             Process.Start("kill", "-TERM " + process.Id).WaitForExit();
             process.WaitForExit(10000);
+            Directory.Delete(RunDir, true);
         }
     }
 

@@ -94,7 +94,7 @@ namespace IxraRen.BasicFunction
         /// </summary>
         private static string ContentTable(string type)
         {
-            return "ArticleSoftPhoto".IndexOf(type) < 0 || type == "" ? null : "Jbsite_" + type;
+            return type == "Article" || type == "Soft" || type == "Photo" ? "Jbsite_" + type : null;
         }
         private string ItemList(DataTable dt, string dir, string extraField)
         {

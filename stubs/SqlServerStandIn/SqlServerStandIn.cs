@@ -16,7 +16,6 @@ namespace SqlServerStandIn
         public override DbConnection CreateConnection() { return new StandInConnection(Sqlite.CreateConnection()); }
         public override DbCommand CreateCommand() { return new StandInCommand(Sqlite.CreateCommand()); }
         public override DbParameter CreateParameter() { return Sqlite.CreateParameter(); }
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder() { return new DbConnectionStringBuilder(); }
 
         /// <summary>SQL Server: database / Initial Catalog names &lt;name&gt;.db in SQLSTANDIN_DIR; Access: Data Source is the file.</summary>
         internal static string ToSqlite(string connStr)
