@@ -44,11 +44,8 @@ namespace IxraRen.BasicFunction
         /// </summary>
         private string LoadTemplate(string type, string stype)
         {
-            doh.Reset();
-            doh.SqlCmd = "SELECT TOP 1 [Source] FROM [Jbsite_Template] WHERE [Type]=@type AND [SType]=@stype AND [PId] IN (SELECT [Id] FROM [Jbsite_TempProject] WHERE [IsDefault]=1)";
-            doh.AddConditionParameter("@type", type);
-            doh.AddConditionParameter("@stype", stype);
-            DataTable dt = doh.GetDataTable();
+            DataTable dt = Query("SELECT TOP 1 [Source] FROM [Jbsite_Template] WHERE [Type]=@type AND [SType]=@stype AND [PId] IN (SELECT [Id] FROM [Jbsite_TempProject] WHERE [IsDefault]=1)",
+                "@type", type, "@stype", stype);
             string html = dt.Rows.Count > 0 ? dt.Rows[0][0].ToString() : "";
             return html.Replace("{$SiteName}", site.Name).Replace("{$SiteUrl}", site.Url).Replace("{$SiteDir}", site.Dir)
                 .Replace("{$SiteKeyWords}", site.KeyWords).Replace("{$SiteDescription}", site.Description)
