@@ -97,11 +97,11 @@ namespace IxraRen.Tests
             Assert.Contains("<form onsubmit=\"return addLink(this)\"><input type=\"hidden\" name=\"ccid\" value=\"1\" />", form);
             foreach (string field in new[] { "title", "url", "imgpath", "info" })
                 Assert.Contains("name=\"" + field + "\"", form);
-            string[] post = { "ccid", "1", "title", "申请的站", "url", "http://new.example/", "imgpath", "", "info", "简介" };
+            string[] post = { "ccid", "1", "title", "TOP 5 申请的站", "url", "http://new.example/", "imgpath", "", "info", "简介" };
             Assert.Equal("ok", new Browser(site).Post("plus/oajax.aspx?oper=addLink", post).Body);
             Assert.Equal("此网站已存在!", new Browser(site).Post("plus/oajax.aspx?oper=addLink", post).Body);
             doh.Reset();
-            doh.ConditionExpress = "Title='申请的站'";
+            doh.ConditionExpress = "Title='TOP 5 申请的站'";
             Assert.Equal("1,http://new.example/,0,-1", string.Join(",", doh.GetValues("Jbsite_FriendLink", "ChannelId,Url,State,OrderNum")));
         }
 

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Net;
 using IxraRen.DBUtility;
+using SqlServerStandIn;
 using Xunit;
 
 namespace IxraRen.Tests
@@ -40,11 +41,15 @@ namespace IxraRen.Tests
             Assert.Contains("id=\"Panel2\"", b.PostBack("ddldbType", "1", "__EVENTTARGET", "ddldbType").Body);
             b.PostBack("ddldbType", "0", "__EVENTTARGET", "ddldbType");
 
-            string answer = b.PostBack("ddldbType", "0", "txtdbPath", "~/App_Data/site.mdb", "btnSave", "开始安装").Body;
+            string answer = b.PostBack("ddldbType", "0", "txtdbPath", "~/App_Data/IxraRen.mdb", "btnSave", "开始安装").Body;
             Assert.Contains("ACCESS数据库配置完成", answer);
             Assert.Contains("<add key=\"dbType\" value=\"0\" />", site.WebConfig);
-            Assert.Contains("<add key=\"dbPath\" value=\"~/App_Data/site.mdb\" />", site.WebConfig);
+            Assert.Contains("<add key=\"dbPath\" value=\"~/App_Data/IxraRen.mdb\" />", site.WebConfig);
             site.AfterRestart();
+            DbOperHandler doh = new DbOperHandler(StandInFactory.Instance, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + site.SitePath("App_Data/IxraRen.mdb"));
+            TestDb.Seed(doh, "Jbsite_Channel", "Title", "资讯", "Dir", "info", "Type", "Article", "Enabled", 1, "IsNav", 1);
+            TestDb.Seed(doh, "Jbsite_Article", "ChannelId", 1, "Title", "库中文章", "IsPass", 1);
+            Assert.Contains("库中文章", new Browser(site).Get("default.aspx").Body);
         }
 
         [Fact]

@@ -39,7 +39,7 @@ namespace IxraRen.Tests
             Assert.DoesNotContain("公告丙", answer);
             Assert.Contains("公告乙", answer);
             Assert.Contains("公告丁", answer);
-            Assert.True(answer.IndexOf("公告戊") < answer.IndexOf("公告丁"));
+            Assert.InRange(answer.IndexOf("公告戊"), 0, answer.IndexOf("公告丁"));
         }
 
         [Fact]

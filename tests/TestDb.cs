@@ -12,6 +12,13 @@ namespace IxraRen.Tests
         public static readonly string Root = FindRoot();
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "ixraren-tests-" + Guid.NewGuid().ToString("N"));
 
+        static TestDb()
+        {
+            EventHandler remove = delegate { if (Directory.Exists(Dir)) Directory.Delete(Dir, true); };
+            AppDomain.CurrentDomain.DomainUnload += remove;
+            AppDomain.CurrentDomain.ProcessExit += remove;
+        }
+
         static string FindRoot()
         {
             string d = AppDomain.CurrentDomain.BaseDirectory;

@@ -110,7 +110,8 @@ namespace IxraRen.BasicFunction
                 return "该用户未激活或已被锁定!";
             string id = dt.Rows[0]["Id"].ToString();
             doh.Reset();
-            doh.ConditionExpress = "id=" + Validator.StrToInt(dt.Rows[0]["Group"].ToString(), 0);
+            doh.ConditionExpress = "id=@id";
+            doh.AddConditionParameter("@id", Validator.StrToInt(dt.Rows[0]["Group"].ToString(), 0));
             object[] group = doh.GetValues("Jbsite_UserGroup", "GroupName,Setting");
 
             HttpCookie cookie = new HttpCookie("user");
@@ -125,12 +126,14 @@ namespace IxraRen.BasicFunction
             Request.Cookies.Set(cookie);
 
             doh.Reset();
-            doh.ConditionExpress = "id=" + id;
+            doh.ConditionExpress = "id=@id";
+            doh.AddConditionParameter("@id", id);
             doh.AddFieldItem("LastTime", DateTime.Now.ToString());
             doh.AddFieldItem("LastIp", GetUserIp());
             doh.Update("Jbsite_User");
             doh.Reset();
-            doh.ConditionExpress = "id=" + id;
+            doh.ConditionExpress = "id=@id";
+            doh.AddConditionParameter("@id", id);
             doh.Count("Jbsite_User", "Login");
             return "ok";
         }

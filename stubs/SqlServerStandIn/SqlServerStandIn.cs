@@ -36,15 +36,19 @@ namespace SqlServerStandIn
 
         private static readonly Regex Top = new Regex(@"\bTOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
 
-        /// <summary>SELECT TOP n becomes LIMIT n at the end of its own level; IDENTITY and datetime column types become SQLite's.</summary>
+        /// <summary>SELECT TOP n (outside quoted text) becomes LIMIT n at the end of its own level; IDENTITY and datetime column types become SQLite's.</summary>
         internal static string TranslateSql(string sql)
         {
             sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)", "INTEGER", RegexOptions.IgnoreCase);
             if (Regex.IsMatch(sql, @"^\s*(CREATE|ALTER)\b", RegexOptions.IgnoreCase))
                 sql = Regex.Replace(sql, @"\bdatetime\b", "text", RegexOptions.IgnoreCase);
             Match m;
-            while ((m = Top.Match(sql)).Success)
+            int start = 0;
+            while ((m = Top.Match(sql, start)).Success)
             {
+                start = m.Index + m.Length;
+                if (sql.Substring(0, m.Index).Split('\'').Length % 2 == 0) continue; // inside quoted text
+                start = m.Index;
                 sql = sql.Remove(m.Index, m.Length);
                 int end = m.Index, depth = 0;
                 bool quoted = false;
