@@ -46,9 +46,7 @@ namespace SqlServerStandIn
             int start = 0;
             while ((m = Top.Match(sql, start)).Success)
             {
-                start = m.Index + m.Length;
-                if (sql.Substring(0, m.Index).Split('\'').Length % 2 == 0) continue; // inside quoted text
-                start = m.Index;
+                if (sql.Substring(0, m.Index).Split('\'').Length % 2 == 0) { start = m.Index + m.Length; continue; } // inside quoted text
                 sql = sql.Remove(m.Index, m.Length);
                 int end = m.Index, depth = 0;
                 bool quoted = false;
