@@ -32,9 +32,9 @@ namespace IxraRen.Tests
             id = TestDb.Seed(doh, "Rennovex_ContentTemplate", "Title", "内容模板");
             ContentTemplate contentTemplate = new ContentTemplate(); contentTemplate.GetAll(id, doh); Assert.Equal("内容模板", contentTemplate.Title);
             Assert.Equal("内容模板", contentTemplate.GetTitle(id, doh));
-            id = TestDb.Seed(doh, "Rennovex_ForbidIP", "StartIP", 10.5, "EndIP", 20.5);
-            ForbidIP forbidIP = new ForbidIP(); forbidIP.GetAll(id, doh); Assert.Equal(20.5f, forbidIP.EndIP);
-            Assert.Equal(10.5f, forbidIP.GetStartIP(id, doh));
+            id = TestDb.Seed(doh, "Rennovex_ForbidIP", "StartIP", 3232235777.0, "EndIP", 3232236031.0);
+            ForbidIP forbidIP = new ForbidIP(); forbidIP.GetAll(id, doh); Assert.Equal(3232236031.0, forbidIP.EndIP);
+            Assert.Equal(3232235777.0, forbidIP.GetStartIP(id, doh));
             id = TestDb.Seed(doh, "Rennovex_Master", "Name", "admin");
             Master master = new Master(); master.GetAll(id, doh); Assert.Equal("admin", master.Name);
             Assert.Equal("admin", master.GetName(id, doh));
@@ -90,7 +90,7 @@ namespace IxraRen.Tests
             Assert.Equal(1, article.Update(doh));
             Assert.Equal("新标题", TestDb.Value(doh, "Jbsite_Article", "Title", "1"));
 
-            Assert.Equal(1, article.Del("1", doh));
+            Assert.Equal(1, new Article().Del("1", doh));
             Assert.Equal("", TestDb.Value(doh, "Jbsite_Article", "Title", "1"));
             Assert.Equal("0", TestDb.Value(doh, "Jbsite_Channel", "TopicNum", ch));
             Assert.Equal(0, new Site(doh).ArticleNum);

@@ -57,11 +57,12 @@ namespace IxraRen.Tests
 
             Assert.Equal("ok", Get(b, "addVote&id=" + radio + "&vote=0,2"));
             Assert.Equal("请不要重复投票!", Get(b, "addVote&id=" + radio + "&vote=1"));
+            Assert.Equal("ok", Get(new Browser(site), "addVote&id=" + radio + "&vote=1,1,7"));
             string counts = Get(b, "getVote&id=" + radio);
             Assert.Contains("<td>1. 甲</td><td>2</td>", counts);
-            Assert.Contains("<td>2. 乙</td><td>0</td>", counts);
+            Assert.Contains("<td>2. 乙</td><td>1</td>", counts);
             Assert.Contains("<td>3. 丙</td><td>6</td>", counts);
-            Assert.Equal("1", TestDb.Value(doh, "Jbsite_Vote", "VoteTotal", radio));
+            Assert.Equal("2", TestDb.Value(doh, "Jbsite_Vote", "VoteTotal", radio));
         }
 
         [Fact]
@@ -103,9 +104,10 @@ namespace IxraRen.Tests
             Assert.Equal("路人甲,好文！,0,1,1,1", string.Join(",", row));
 
             for (int i = 0; i < 6; i++)
-                TestDb.Seed(doh, "Jbsite_Comment", "CId", article, "UserName", "用户" + i, "Content", "内容" + i, "IsPass", i == 5 ? 0 : 1, "IP", "10.0.0." + i);
+                TestDb.Seed(doh, "Jbsite_Comment", "CId", article, "UserName", "用户" + i, "Content", "内容" + i + " <3", "IsPass", i == 5 ? 0 : 1, "IP", "10.0.0." + i);
             string list = Get(b, "getCommentList&id=" + article + "&page=1");
             Assert.Contains("<dl class=\"comment\"><dt>用户4 (10.0.0.4)", list);
+            Assert.Contains("<dd>内容4 &lt;3</dd>", list);
             Assert.DoesNotContain("用户5", list);
             Assert.DoesNotContain("路人甲", list);
             Assert.Contains("共6条 1/2页", list);

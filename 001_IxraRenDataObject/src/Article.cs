@@ -270,11 +270,12 @@ namespace IxraRen.DataObject
         {
             doh.Reset();
             doh.ConditionExpress="id="+Validator.StrToInt(id,0);
+            string _channelId=doh.GetValue("Jbsite_Article","ChannelId").ToString();
             int _n=doh.Delete("Jbsite_Article");
             if(_n>0)
             {
                 doh.Reset();
-                doh.ConditionExpress="id="+this.m_ChannelId;
+                doh.ConditionExpress="id="+Validator.StrToInt(_channelId,0);
                 doh.Substract("Jbsite_Channel","TopicNum");
 
                 doh.Reset();

@@ -74,15 +74,24 @@ namespace IxraRen.DataObject
 			}
 			else
 			{
-				// The fallback sets only these six fields. Enabled, PId, Info, OutUrl and the
-				// other fields keep their prior values, so on a reused instance they can still
-				// hold another channel's data.
+				// The fallback sets every field, so a reused instance keeps no other channel's data.
 				this.Id="0";
 				this.Title="公共频道";
 				this.Type="Article";
 				this.Dir="";
 				this.ItemName="信息";
                 this.ItemUnit ="篇";
+				this.Enabled=false;
+				this.Info=null;
+				this.PId=0;
+				this.TemplateId=0;
+				this.TemplateDiss=0;
+				this.IsNav=false;
+				this.IsOut=false;
+				this.OutUrl=null;
+				this.Target=false;
+				this.TopicNum=0;
+				this.CommentNum=0;
 			}
 		}
 		#region 属性

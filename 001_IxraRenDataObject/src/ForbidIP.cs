@@ -12,11 +12,11 @@ namespace IxraRen.DataObject
 	{
         private string m_Id="0";
         /// <summary>
-        /// The range bounds are float, which keeps about 7 significant digits, so large stored
-        /// numbers may come back rounded.
+        /// The range bounds are double, as the float columns that hold them, so address numbers
+        /// come back whole.
         /// </summary>
-        private float m_StartIP=0;
-        private float m_EndIP=0;
+        private double m_StartIP=0;
+        private double m_EndIP=0;
         private DateTime m_ExpireDate=DateTime.Now;
 
 		public ForbidIP()
@@ -36,15 +36,15 @@ namespace IxraRen.DataObject
 			{
 				DataRow dr=dt.Rows[0];
 				this.Id=_id;
-				// Convert.ToSingle throws on a DBNull or non-numeric value, unlike the Validator
+				// Convert.ToDouble throws on a DBNull or non-numeric value, unlike the Validator
 				// calls elsewhere in this class, so a null StartIP or EndIP makes GetAll fail
 				// partway through.
-				this.StartIP=Convert.ToSingle(dr["StartIP"]);
-				this.EndIP=Convert.ToSingle(dr["EndIP"]);
+				this.StartIP=Convert.ToDouble(dr["StartIP"]);
+				this.EndIP=Convert.ToDouble(dr["EndIP"]);
 				this.ExpireDate=Validator.StrToDate(dr["ExpireDate"].ToString(),DateTime.Now);
 			}
 		}
-		public float GetStartIP(string _id,DbOperHandler doh)
+		public double GetStartIP(string _id,DbOperHandler doh)
 		{
 			doh.Reset();
 			doh.SqlCmd="select StartIP from [Rennovex_ForbidIP] where id="+SafeId(_id);
@@ -52,7 +52,7 @@ namespace IxraRen.DataObject
 			if(dt.Rows.Count>0)
 			{
 				DataRow dr=dt.Rows[0];
-				return Convert.ToSingle(dr["StartIP"]);
+				return Convert.ToDouble(dr["StartIP"]);
 			}
 			else
 			{
@@ -60,7 +60,7 @@ namespace IxraRen.DataObject
 				return 0;
 			}
 		}
-		public float GetEndIP(string _id,DbOperHandler doh)
+		public double GetEndIP(string _id,DbOperHandler doh)
 		{
 			doh.Reset();
 			doh.SqlCmd="select EndIP from [Rennovex_ForbidIP] where id="+SafeId(_id);
@@ -68,7 +68,7 @@ namespace IxraRen.DataObject
 			if(dt.Rows.Count>0)
 			{
 				DataRow dr=dt.Rows[0];
-				return Convert.ToSingle(dr["EndIP"]);
+				return Convert.ToDouble(dr["EndIP"]);
 			}
 			else
 			{
@@ -97,12 +97,12 @@ namespace IxraRen.DataObject
             set{ m_Id=value; }
             get{ return m_Id; }
         }
-        public float StartIP
+        public double StartIP
         {
             set{ m_StartIP=value; }
             get{ return m_StartIP; }
         }
-        public float EndIP
+        public double EndIP
         {
             set{ m_EndIP=value; }
             get{ return m_EndIP; }

@@ -23,7 +23,7 @@ namespace IxraRen.Web.Plus
                 this.FinalMessage("请不要修改地址栏参数!", site.Dir, 0);
                 base.Response.End();
             }
-            Convert.ToInt32("0" + base.q("no"));
+            Validator.StrToInt(base.q("no"), 0);
             this.doh.Reset();
             this.doh.ConditionExpress = "id=" + str;
             string str2 = this.doh.GetValue("Jbsite_Soft", "downUrl").ToString();
@@ -35,6 +35,11 @@ namespace IxraRen.Web.Plus
             this.doh.Count("Jbsite_Soft", "ViewNum", "Order_View");
             string[] strArray = str2.Split(new string[] { "\r" }, StringSplitOptions.None);
             int num = Validator.StrToInt(base.q("NO"), 0);
+            if ((num < 0) || (num >= strArray.Length))
+            {
+                this.FinalMessage("请不要修改地址栏参数!", site.Dir, 0);
+                base.Response.End();
+            }
             string str3 = strArray[num];
             if (str3.IndexOf("|||") > 0)
             {

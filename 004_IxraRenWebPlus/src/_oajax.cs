@@ -267,7 +267,13 @@ namespace IxraRen.Web.Plus
                     string str3 = "";
                     for (int i = 0; i < strArray.Length; i++)
                     {
-                        strArray4[Convert.ToInt32(strArray[i])] = Convert.ToString((int)(Convert.ToInt32(strArray4[Convert.ToInt32(strArray[i])]) + 1));
+                        int num = Validator.StrToInt(strArray[i], -1);
+                        strArray[i] = num.ToString();
+                        if ((num < 0) || (num >= strArray4.Length) || (Array.IndexOf(strArray, strArray[i]) < i))
+                        {
+                            continue;
+                        }
+                        strArray4[num] = Convert.ToString((int)(Convert.ToInt32(strArray4[num]) + 1));
                     }
                     for (int j = 0; j < strArray3.Length; j++)
                     {
@@ -369,7 +375,7 @@ namespace IxraRen.Web.Plus
                 int curPage = 1;
                 if (base.q("page") != "")
                 {
-                    curPage = Convert.ToInt32(base.q("page"));
+                    curPage = Validator.StrToInt(base.q("page"), 1);
                 }
                 string str2 = string.Empty;
                 string str3 = string.Empty;
@@ -392,7 +398,7 @@ namespace IxraRen.Web.Plus
                     str3 = str2;
                     for (int j = 0; j < dataTable.Columns.Count; j++)
                     {
-                        str3 = str3.Replace("{$Comment" + dataTable.Columns[j].ColumnName + "}", dataTable.Rows[i][j].ToString());
+                        str3 = str3.Replace("{$Comment" + dataTable.Columns[j].ColumnName + "}", base.Server.HtmlEncode(dataTable.Rows[i][j].ToString()));
                     }
                     str4 += str3;
                 }
