@@ -270,12 +270,12 @@ namespace IxraRen.DataObject
         {
             doh.Reset();
             doh.ConditionExpress="id="+Validator.StrToInt(id,0);
-            string _channelId=doh.GetValue("Jbsite_Article","ChannelId").ToString();
+            int _channelId=Validator.StrToInt(doh.GetValue("Jbsite_Article","ChannelId").ToString(),0);
             int _n=doh.Delete("Jbsite_Article");
             if(_n>0)
             {
                 doh.Reset();
-                doh.ConditionExpress="id="+Validator.StrToInt(_channelId,0);
+                doh.ConditionExpress="id="+_channelId;
                 doh.Substract("Jbsite_Channel","TopicNum");
 
                 doh.Reset();

@@ -329,12 +329,12 @@ namespace IxraRen.DataObject
         {
             doh.Reset();
             doh.ConditionExpress = "id=" + Validator.StrToInt(id, 0);
-            string _channelId = doh.GetValue("Jbsite_Soft", "ChannelId").ToString();
+            int _channelId = Validator.StrToInt(doh.GetValue("Jbsite_Soft", "ChannelId").ToString(), 0);
             int _n = doh.Delete("Jbsite_Soft");
             if (_n > 0)
             {
                 doh.Reset();
-                doh.ConditionExpress = "id=" + Validator.StrToInt(_channelId, 0);
+                doh.ConditionExpress = "id=" + _channelId;
                 doh.Substract("Jbsite_Channel", "TopicNum");
 
                 doh.Reset();
